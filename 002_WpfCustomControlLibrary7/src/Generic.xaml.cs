@@ -546,7 +546,7 @@ namespace WpfCustomControlLibrary7
             // This needs at least five columns, and index 4 is the Value column as built in
             // GetColumnInfo.
             Columns[4].IsRequiredforSubscription = true;
-            List<object> list = new List<object>();
+            list = new List<object>();
             for (int i = 0; i < Columns.Count; i++)
             {
                 if (Columns[i].IsRequiredforSubscription==true)
