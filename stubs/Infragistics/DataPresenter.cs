@@ -52,6 +52,9 @@ namespace Infragistics.Windows.DataPresenter
                 lines.Children.Add(line);
             }
             Content = lines;
+            // The cells' command buttons asked their commands before they joined the tree, so they
+            // ask again once they have.
+            CommandManager.InvalidateRequerySuggested();
         }
     }
 
