@@ -20,7 +20,7 @@ namespace WpfCustomControlLibrary7
         {
             if ((bool)value)
             {
-                return new Uri("C:\\Users\\sampleuser\\Documents\\Visual Studio 2010\\Projects\\WpfCustomControlLibrary7\\WpfCustomControlLibrary7\\Images\\WarningImg.png");
+                return new Uri("pack://application:,,,/WpfCustomControlLibrary7;component/Images/WarningImg.png");
             }
             else
             {
