@@ -424,12 +424,16 @@ namespace WpfCustomControlLibrary7
                 throw new InvalidOperationException(
                                         "This behavior can be attached to Selector item only.");
             }
-            // The handler is wired only on the first change from null to a command. Changing it to
-            // another command reuses the existing handler, which reads the current value on every
-            // selection.
+            // The handler is wired on a change from null to a command and unwired on a change back to
+            // null. Changing it to another command reuses the existing handler, which reads the
+            // current value on every selection.
             if (e.NewValue != null && e.OldValue == null)
             {
                 control.SelectionChanged += element_SelectionChanged;
+            }
+            else if (e.NewValue == null && e.OldValue != null)
+            {
+                control.SelectionChanged -= element_SelectionChanged;
             }
         }
 
@@ -465,9 +469,10 @@ namespace WpfCustomControlLibrary7
         /// <param name="e"></param>
         public static void OnSubmitCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            // Submitting relies on an active cell, because its record supplies the row values.
+            // Submitting relies on an active cell, because its record supplies the row values; with
+            // none, nothing is submitted.
             CustomControl1 control = sender as CustomControl1;
-            if (control != null)
+            if (control != null && control.fieldLayout.DataPresenter.ActiveCell != null)
             {
                 List<object> tempList = new List<object>();
                 // Values are collected in cell order, which matches the field order built in Load.
@@ -492,6 +497,11 @@ namespace WpfCustomControlLibrary7
         public static void OnSelectionCommand(object sender, ExecutedRoutedEventArgs e)
         {
             CustomControl1 control = sender as CustomControl1;
+            // The active cell's record supplies the row values; with none, nothing is raised.
+            if (control == null || control.fieldLayout.DataPresenter.ActiveCell == null)
+            {
+                return;
+            }
             List<object> tempList = new List<object>();
             for (int i = 0; i < control.fieldLayout.DataPresenter.ActiveCell.Record.Cells.Count; i++)
             {
@@ -680,7 +690,7 @@ namespace WpfCustomControlLibrary7
                 result6.rowData.Add(new CellData("InActive"));
                 result6.rowData.Add(new CellData("200"));
             }
-            list.Add(result2);
+            list.Add(result6);
 
             RowInfo result7 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
