@@ -236,11 +236,11 @@ namespace WpfCustomControlLibrary7
             BorderColor = borderColor;
         }
 
-        public CellData(Brush borderColor,object value,ErrorType e)
+        public CellData(Brush borderColor,object value,ErrorType errorType)
         {
             BorderColor = borderColor;
             Value = value;
-            Warning = e;
+            Warning = errorType;
         }
 
         /// <summary>
@@ -292,12 +292,12 @@ namespace WpfCustomControlLibrary7
         /// Holds the status choices for the combo column. The Status column gets this same
         /// collection instance, so items added here appear in that column.
         /// </summary>
-        public ObservableCollection<string> MyProperty
+        public ObservableCollection<string> StatusList
         {
-            get { return myProperty; }
-            set { myProperty = value; }
+            get { return statusList; }
+            set { statusList = value; }
         }
-        public ObservableCollection<string> myProperty = new ObservableCollection<string>();
+        public ObservableCollection<string> statusList = new ObservableCollection<string>();
         //object is set as a list
         public List<object> list = new List<object>();
 
@@ -402,17 +402,17 @@ namespace WpfCustomControlLibrary7
         public delegate void ClickCommand(VirtualizingDataRecordCellPanel SenderCell);
 
 
-        private string cmdSelectedValue;
+        private string cmbSelectedValue;
         public string CMBSelectedValue
         {
-            get { return cmdSelectedValue; }
-            set { cmdSelectedValue = value; }
+            get { return cmbSelectedValue; }
+            set { cmbSelectedValue = value; }
         }
-        private string cmdOldValue;
+        private string cmbOldSelectedValue;
         public string CMBOldSelectedValue
         {
-            get { return cmdOldValue; }
-            set { cmdOldValue = value; }
+            get { return cmbOldSelectedValue; }
+            set { cmbOldSelectedValue = value; }
         }
         //selectedItemChanged event for xamcomboedit
         private static void SelectedItemChanged(DependencyObject target,
@@ -541,17 +541,17 @@ namespace WpfCustomControlLibrary7
             Body.DataContext = dt;
 
             // This starts a one-shot timer that marks a column for subscription after the delay.
-            dispatcherTimer1();
+            StartSubscriptionTimer();
         }
 
         private void LoadStatus()
         {
-            MyProperty.Add("Active");
-            MyProperty.Add("InActive");
+            StatusList.Add("Active");
+            StatusList.Add("InActive");
         }
 
 
-        private void dt_Tick(object sender, EventArgs e)
+        private void timer_Tick(object sender, EventArgs e)
         {
             // This needs at least five columns, and index 4 is the Value column as built in
             // GetColumnInfo.
@@ -565,18 +565,18 @@ namespace WpfCustomControlLibrary7
                 }
             }
             // Stopping here makes the tick run once.
-            dt1.Stop();
+            timer.Stop();
         }
 
-        private System.Windows.Threading.DispatcherTimer dt1;
+        private System.Windows.Threading.DispatcherTimer timer;
 
-        private void dispatcherTimer1()
+        private void StartSubscriptionTimer()
         {
-            dt1 = new System.Windows.Threading.DispatcherTimer();
+            timer = new System.Windows.Threading.DispatcherTimer();
             // The delay is 5 seconds (hours, minutes, seconds).
-            dt1.Interval = new TimeSpan(0, 0, 5);
-            dt1.Tick += dt_Tick;
-            dt1.Start();
+            timer.Interval = new TimeSpan(0, 0, 5);
+            timer.Tick += timer_Tick;
+            timer.Start();
         }
 
         /// <summary>
@@ -585,7 +585,7 @@ namespace WpfCustomControlLibrary7
         /// </summary>
         private ObservableCollection<ColumnInfo> GetColumnInfo()
         {
-            ObservableCollection<ColumnInfo> commnet = new ObservableCollection<ColumnInfo>();
+            ObservableCollection<ColumnInfo> columns = new ObservableCollection<ColumnInfo>();
 
             ColumnInfo name, description, srlolimit, status,value;
 
@@ -598,14 +598,14 @@ namespace WpfCustomControlLibrary7
             //class Column info to set the column name as Name to the Name control and css for Name control
             description = new ColumnInfo("Description", DisplayType.TextBlock);
             srlolimit = new ColumnInfo("SRLoLimit", DisplayType.Button);
-            status = new ColumnInfo("Status", DisplayType.ComboBox, MyProperty);// to set css for combo box field
+            status = new ColumnInfo("Status", DisplayType.ComboBox, StatusList);// to set css for combo box field
             value = new ColumnInfo("Value", DisplayType.TextBox);
-            commnet.Add(name); //setting the column name and it's css
-            commnet.Add(description);
-            commnet.Add(srlolimit);
-            commnet.Add(status);
-            commnet.Add(value);
-            return commnet;
+            columns.Add(name); //setting the column name and it's css
+            columns.Add(description);
+            columns.Add(srlolimit);
+            columns.Add(status);
+            columns.Add(value);
+            return columns;
         }
 
         /// <summary>
@@ -614,7 +614,7 @@ namespace WpfCustomControlLibrary7
         /// </summary>
         private ObservableCollection<RowInfo> GetRowInfo(ObservableCollection<ColumnInfo> columns)
         {
-            ObservableCollection<RowInfo> list = new ObservableCollection<RowInfo>();
+            ObservableCollection<RowInfo> rows = new ObservableCollection<RowInfo>();
             RowInfo result = new RowInfo();
 
             // Orange border and warning level mark the sample cells as flagged.
@@ -624,7 +624,7 @@ namespace WpfCustomControlLibrary7
             result.rowData.Add(new CellData("Active"));
             result.rowData.Add(new CellData(Brushes.Orange, "100",CellData.ErrorType.Warning));
 
-            list.Add(result);
+            rows.Add(result);
 
             RowInfo result1 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -636,7 +636,7 @@ namespace WpfCustomControlLibrary7
                 result1.rowData.Add(new CellData(Brushes.Orange, "200",CellData.ErrorType.Warning));
             }
 
-            list.Add(result1);
+            rows.Add(result1);
 
             RowInfo result2 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -647,7 +647,7 @@ namespace WpfCustomControlLibrary7
                 result2.rowData.Add(new CellData("InActive"));
                 result2.rowData.Add(new CellData("200"));
             }
-            list.Add(result2);
+            rows.Add(result2);
 
             RowInfo result3 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -658,7 +658,7 @@ namespace WpfCustomControlLibrary7
                 result3.rowData.Add(new CellData("InActive"));
                 result3.rowData.Add(new CellData("200"));
             }
-            list.Add(result3);
+            rows.Add(result3);
 
             RowInfo result4 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -669,7 +669,7 @@ namespace WpfCustomControlLibrary7
                 result4.rowData.Add(new CellData("InActive"));
                 result4.rowData.Add(new CellData("200"));
             }
-            list.Add(result4);
+            rows.Add(result4);
             RowInfo result5 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
             {
@@ -679,7 +679,7 @@ namespace WpfCustomControlLibrary7
                 result5.rowData.Add(new CellData("InActive"));
                 result5.rowData.Add(new CellData("200"));
             }
-            list.Add(result5);
+            rows.Add(result5);
 
             RowInfo result6 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -690,7 +690,7 @@ namespace WpfCustomControlLibrary7
                 result6.rowData.Add(new CellData("InActive"));
                 result6.rowData.Add(new CellData("200"));
             }
-            list.Add(result6);
+            rows.Add(result6);
 
             RowInfo result7 = new RowInfo();
             for (int i = 0; i < columns.Count; i++)
@@ -701,9 +701,9 @@ namespace WpfCustomControlLibrary7
                 result7.rowData.Add(new CellData("InActive"));
                 result7.rowData.Add(new CellData("200"));
             }
-            list.Add(result7);
+            rows.Add(result7);
 
-            return list;
+            return rows;
         }
 
         /// <summary>
