@@ -589,8 +589,6 @@ namespace WpfCustomControlLibrary7
 
             ColumnInfo name, description, srlolimit, status,value;
 
-            TestDataSource data = new TestDataSource(); // datasource for combo box field
-
             // Only the Name column is built with a cell border colour and an explicit subscription
             // flag of false.
             name = new ColumnInfo("Name", DisplayType.TextBlock, new CellInfo(Brushes.Purple),false); // creating instance for the 
